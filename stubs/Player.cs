@@ -103,7 +103,7 @@ namespace UnityEngine
 				return commands;
 			}
 			Run(0.5f);
-			return running ? string.Concat(screen.Select(drawn => drawn + "\n")) : "";
+			return running ? Shown() : "";
 		}
 
 		/// <summary>
@@ -113,12 +113,17 @@ namespace UnityEngine
 		public static void Run(string[] args)
 		{
 			Start(args.Length > 0 ? args[0] : "MainMenu");
-			Console.Write(string.Concat(screen.Select(drawn => drawn + "\n")) + commands);
+			Console.Write(Shown() + commands);
 			string line;
 			while (running && (line = Console.ReadLine()) != null)
 			{
 				Console.Write(Do(line));
 			}
+		}
+
+		private static string Shown()
+		{
+			return string.Concat(screen.Select(drawn => drawn + "\n"));
 		}
 
 		private static float Number(string word)
