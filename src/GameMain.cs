@@ -78,6 +78,8 @@ public class GameMain : MonoBehaviour
 		else
 		{
 			UnityEngine.Debug.Log("GameMain.js: Duplicate Destroyed!");
+			// It stays until the end of the frame; untagged, MainMenu's lookup finds the kept one.
+			base.gameObject.tag = "Untagged";
 			UnityEngine.Object.Destroy(base.gameObject);
 		}
 		// Must precede LoadFromPlayerPrefs, which writes into every slot; e.g. 20 levels of 40
@@ -96,8 +98,8 @@ public class GameMain : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Runs once a second from Start. A negative state holds minutes-since-midnight of the wrong
-	/// answer; 1 means solved, 0 means open.
+	/// Runs once a second from Start. A negative state holds the minute of the day of the wrong
+	/// answer, counted from 1 at 00:00 so that it is never 0; 1 means solved, 0 means open.
 	/// </summary>
 	public void RecalculateLocked()
 	{
@@ -112,8 +114,8 @@ public class GameMain : MonoBehaviour
 			if (questionState[index] < 0)
 			{
 				DateTime dateTime = DateTime.Now;
-				int minutesNow = 60 * dateTime.Hour + dateTime.Minute;
-				// Example: lock time 15, stamp -600 (10:00), now 10:05 gives 15 - (605 - 600) = 10
+				int minutesNow = 60 * dateTime.Hour + dateTime.Minute + 1;
+				// Example: lock time 15, stamp -601 (10:00), now 10:05 gives 15 - (606 - 601) = 10
 				// minutes left.
 				int minutesLeft = questionLockTime - (minutesNow - Mathf.Abs(questionState[index]));
 				// Above the lock time means the clock passed midnight or moved back, so the lock

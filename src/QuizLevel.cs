@@ -90,7 +90,7 @@ public class QuizLevel : MonoBehaviour
     {
         for(var i = arr.Length - 1; i > 0; i--)
         {
-            var r = Random.Range(0, i);
+            var r = Random.Range(0, i + 1);
             var tmp = arr[i];
             arr[i] = arr[r];
             arr[r] = tmp;
@@ -161,7 +161,7 @@ public class QuizLevel : MonoBehaviour
                     if (GuiLibrary.ToyButton(new Rect(4, i * 11, 86, 10), new GUIContent(""), txtBtnListStyle))
                         if(canTap) state = i + 1;
                     System.DateTime myDate = System.DateTime.Now;
-                    int now = (60 * myDate.Hour) + myDate.Minute;
+                    int now = (60 * myDate.Hour) + myDate.Minute + 1;
                     int waitToTry = ( (GameMain)G.GetComponent(typeof(GameMain)) ).questionLockTime - (now - Mathf.Abs(questionState));
 					
 					GuiLibrary.ToyLabel(new Rect(4, i * 11, 66, 10), new GUIContent(quizQuestions[i].text + " - wait " + waitToTry + " min."), txtBtnListStyle);
@@ -210,7 +210,7 @@ public class QuizLevel : MonoBehaviour
 				}else if(currentAnswerPicture > 0)
 				{
                     System.DateTime myDate = System.DateTime.Now;
-                    int now = (60 * myDate.Hour) + myDate.Minute;
+                    int now = (60 * myDate.Hour) + myDate.Minute + 1;
                     ((GameMain)G.GetComponent(typeof(GameMain))).questionState[(n - 1) * ((GameMain)G.GetComponent(typeof(GameMain))).questionsPerLevel + s] = -now;
                     ((GameMain)G.GetComponent(typeof(GameMain))).SaveToPlayerPrefs();
 				}
@@ -231,7 +231,7 @@ public class QuizLevel : MonoBehaviour
             if (questionState < 0)
             {
                 System.DateTime myDate = System.DateTime.Now;
-                int now = (60 * myDate.Hour) + myDate.Minute;
+                int now = (60 * myDate.Hour) + myDate.Minute + 1;
                 int waitToTry = ( (GameMain)G.GetComponent(typeof(GameMain)) ).questionLockTime - (now - Mathf.Abs(questionState));
 				GuiLibrary.ToyLabel(new Rect(1, 11, 98, 30), new GUIContent("Wrong!"), wrongAnswerStyle);
 				GuiLibrary.ToyLabel(new Rect(10, 30, 80, 20), new GUIContent("You can try again in " + waitToTry + " minutes!"), titleStyle);

@@ -186,6 +186,7 @@ namespace UnityEngine
 			Input.escape = false;
 			Input.reset = false;
 			GUI.tap = null;
+			objects.RemoveAll(found => found.destroyed);
 			if (next != null)
 			{
 				Load();
@@ -202,6 +203,7 @@ namespace UnityEngine
 			{
 				Object.Destroy(found);
 			}
+			objects.RemoveAll(found => found.destroyed);
 			Application.loadedLevel = next.Value;
 			next = null;
 			awaiting.Clear();

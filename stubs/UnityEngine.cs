@@ -27,12 +27,11 @@ namespace UnityEngine
 		}
 
 		/// <summary>
-		/// Takes the object out at once: it gets no more calls and is no longer found.
+		/// The object gets no more calls at once, and is taken out at the end of the frame, as Unity does.
 		/// </summary>
 		public static void Destroy(Object target)
 		{
 			target.destroyed = true;
-			Player.objects.Remove(target as GameObject);
 		}
 
 		public override string ToString()
@@ -79,9 +78,12 @@ namespace UnityEngine
 			return components.Find(type.IsInstanceOfType);
 		}
 
+		/// <summary>
+		/// Unity names no order when several objects have the tag; here the newest is found.
+		/// </summary>
 		public static GameObject FindGameObjectWithTag(string tag)
 		{
-			return Player.objects.Find(found => found.tag == tag);
+			return Player.objects.FindLast(found => found.tag == tag);
 		}
 	}
 

@@ -47,14 +47,14 @@ public class GameTests
 	}
 
 	/// <summary>
-	/// Stamps are minutes since midnight, taken modulo a day so that they hold at any time.
+	/// Stamps are minutes of the day counted from 1, taken modulo a day so that they hold at any time.
 	/// </summary>
 	[Fact]
 	public void RecalculateLockedClearsLocksOutsideTheLockTimeAndCountsSolved()
 	{
 		GameMain game = NewGameMain("Untagged");
 		game.questionLockTime = 15;
-		int now = 60 * DateTime.Now.Hour + DateTime.Now.Minute;
+		int now = 60 * DateTime.Now.Hour + DateTime.Now.Minute + 1;
 		int older = (now + 1440 - 20) % 1440;
 		int later = (now + 5) % 1440;
 		game.questionState = new int[] { -older, -now, -later, 1, 1, 0 };

@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Text.RegularExpressions;
-using System.Threading;
 using UnityEngine;
 using Xunit;
 
@@ -73,11 +72,6 @@ public class ScreenTests
 	[Fact]
 	public void PlayingALevelScoresLocksAndReturnsToTheLevelList()
 	{
-		// At 00:00 a wrong answer's stamp is 0, which reads as open.
-		while (DateTime.Now.Hour == 0 && DateTime.Now.Minute == 0)
-		{
-			Thread.Sleep(1000);
-		}
 		GameMain game = Start("MainMenu");
 		Tap("Play");
 		Tap("Level: 1 - 0/5");
@@ -95,7 +89,7 @@ public class ScreenTests
 		pictures = Player.screen.Where(drawn => drawn.kind == "Button").ToArray();
 		Tap(pictures[QuizLevel.correctPos % 4].text);
 		Assert.NotNull(Find("Wrong!"));
-		Assert.InRange(game.questionState[1], -1439, -1);
+		Assert.InRange(game.questionState[1], -1440, -1);
 		Assert.Equal(game.questionState[1], PlayerPrefs.GetInt("questionState1"));
 		Player.Do("escape");
 		Assert.NotNull(Find("8"));
