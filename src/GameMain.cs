@@ -104,11 +104,8 @@ public class GameMain : MonoBehaviour
 	public void RecalculateLocked()
 	{
 		int index = 0;
-		int world2Points;
-		int solved;
-		world2Points = default(int);
-		solved = default(int);
-		index = 0;
+		int world2Points = 0;
+		int solved = 0;
 		while (index < questionsPerLevel * levels)
 		{
 			if (questionState[index] < 0)

@@ -146,7 +146,6 @@ public class MainMenu : MonoBehaviour
 			Rect contentRect = GuiLibrary.CalculateRect(0, 0, 90, contentHeight);
 			scrollPosition = GUI.BeginScrollView(viewRect, scrollPosition, contentRect);
 			int level = 0;
-			level = ((GameMain)G.GetComponent(typeof(GameMain))).levelsPerWorld * world;
 			int row = 0;
 			int question = 0;
 			int state = 0;

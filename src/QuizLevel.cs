@@ -113,18 +113,15 @@ public class QuizLevel : MonoBehaviour
         int i = 0;
         int questionState = 0;
         int completedQuestions = 0;
-		int ps;
-		ps = 0;
+		int ps = 0;
 
         int n = Application.loadedLevel;
 
 		RunOnce();
 		
-		int questionStart, it;
-		it = 0;
-		questionStart = ( (GameMain)G.GetComponent(typeof(GameMain)) ).questionsPerLevel * (n-1);
+		int questionStart = ( (GameMain)G.GetComponent(typeof(GameMain)) ).questionsPerLevel * (n-1);
 		
-		for(it = 0; it < ( (GameMain)G.GetComponent(typeof(GameMain)) ).questionsPerLevel;it++)
+		for(int it = 0; it < ( (GameMain)G.GetComponent(typeof(GameMain)) ).questionsPerLevel;it++)
 		{
 			ps = ( (GameMain)G.GetComponent(typeof(GameMain)) ).questionState[questionStart + it];
 			if(ps == 1) completedQuestions++;
@@ -186,10 +183,8 @@ public class QuizLevel : MonoBehaviour
 
         if (state > 0)
         {
-            int s =000000000;
+            int s = state - 1;
 			int currentAnswerPicture = 0;
-			currentAnswerPicture = 0;
-            s = state - 1;
             questionState = ((GameMain)G.GetComponent(typeof(GameMain))).questionState[(n - 1) * ((GameMain)G.GetComponent(typeof(GameMain))).questionsPerLevel + s];
             if (questionState == 0)
             {
