@@ -57,24 +57,24 @@ public class GuiLibrary : MonoBehaviour
 	public static Rect CalculateRect(int x, int y, int w, int h)
 	{
 		float unitX = UnityBuiltins.parseFloat(Screen.width) / 100f;
-		int left = UnityBuiltins.parseInt(unitX * (float)x);
-		float unitY = (float)Screen.height / 100f;
-		int top = UnityBuiltins.parseInt(unitY * (float)y);
-		int width = UnityBuiltins.parseInt(unitX * (float)w);
-		int height = UnityBuiltins.parseInt(unitY * (float)h);
-		return new Rect((float)left, (float)top, (float)width, (float)height);
+		int left = UnityBuiltins.parseInt(unitX * x);
+		float unitY = Screen.height / 100f;
+		int top = UnityBuiltins.parseInt(unitY * y);
+		int width = UnityBuiltins.parseInt(unitX * w);
+		int height = UnityBuiltins.parseInt(unitY * h);
+		return new Rect(left, top, width, height);
 	}
 
 	public static int CalculateWidth(int x)
 	{
-		float unitX = (float)Screen.width / 100f;
-		return UnityBuiltins.parseInt(unitX * (float)x);
+		float unitX = Screen.width / 100f;
+		return UnityBuiltins.parseInt(unitX * x);
 	}
 
 	public static int CalculateHeight(int y)
 	{
-		float unitY = (float)Screen.height / 100f;
-		return UnityBuiltins.parseInt(unitY * (float)y);
+		float unitY = Screen.height / 100f;
+		return UnityBuiltins.parseInt(unitY * y);
 	}
 
 	/// <summary>

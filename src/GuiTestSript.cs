@@ -36,13 +36,13 @@ public class GuiTestSript : MonoBehaviour
 		// the whole group.
 		int left = 20;
 		int top = 80;
-		GuiLibrary.ToyButton(new Rect((float)left, (float)top, 20f, 15f), new GUIContent(string.Empty), labelStyle);
+		GuiLibrary.ToyButton(new Rect(left, top, 20f, 15f), new GUIContent(string.Empty), labelStyle);
 		// Inset by one percent so the label sits inside the empty button drawn above.
-		GuiLibrary.ToyLabel(new Rect((float)(left + 1), (float)(top + 1), 18f, 10f), new GUIContent("16"), labelStyle);
+		GuiLibrary.ToyLabel(new Rect(left + 1, top + 1, 18f, 10f), new GUIContent("16"), labelStyle);
 		// Stars sit 6 percent apart in a row 10 percent below the group top.
-		GuiLibrary.ToyTexture(new Rect((float)(left + 1), (float)(top + 10), 6f, 4f), new GUIContent(this.star), starStyle);
-		GuiLibrary.ToyTexture(new Rect((float)(left + 1 + 6), (float)(top + 10), 6f, 4f), new GUIContent(this.star), starStyle);
-		GuiLibrary.ToyTexture(new Rect((float)(left + 1 + 6 + 6), (float)(top + 10), 6f, 4f), new GUIContent(this.stargrey), starStyle);
+		GuiLibrary.ToyTexture(new Rect(left + 1, top + 10, 6f, 4f), new GUIContent(this.star), starStyle);
+		GuiLibrary.ToyTexture(new Rect(left + 1 + 6, top + 10, 6f, 4f), new GUIContent(this.star), starStyle);
+		GuiLibrary.ToyTexture(new Rect(left + 1 + 6 + 6, top + 10, 6f, 4f), new GUIContent(this.stargrey), starStyle);
 		if (GuiLibrary.ToyButton(new Rect(50f, 85f, 20f, 10f), new GUIContent("QUIT"), labelStyle))
 		{
 			Application.Quit();

@@ -163,12 +163,12 @@ public class MainMenu : MonoBehaviour
 					// ones just show LOCKED.
 					if (!nextLockedShown)
 					{
-						if (GuiLibrary.ToyButton(new Rect(4f, (float)(row * 12), 86f, 10f), new GUIContent(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Level: ", row + 1), " - "), ((GameMain)G.GetComponent(typeof(GameMain))).levelUnlockThreshold[row] - worldPoints), " more to unlock")), levelsInactiveButtonStyle))
+						if (GuiLibrary.ToyButton(new Rect(4f, row * 12, 86f, 10f), new GUIContent(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Level: ", row + 1), " - "), ((GameMain)G.GetComponent(typeof(GameMain))).levelUnlockThreshold[row] - worldPoints), " more to unlock")), levelsInactiveButtonStyle))
 						{
 						}
 						nextLockedShown = true;
 					}
-					else if (GuiLibrary.ToyButton(new Rect(4f, (float)(row * 12), 86f, 10f), new GUIContent(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Level: ", row + 1), " - LOCKED!")), levelsInactiveButtonStyle))
+					else if (GuiLibrary.ToyButton(new Rect(4f, row * 12, 86f, 10f), new GUIContent(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Level: ", row + 1), " - LOCKED!")), levelsInactiveButtonStyle))
 					{
 					}
 				}
@@ -187,7 +187,7 @@ public class MainMenu : MonoBehaviour
 						}
 						question = question + 1;
 					}
-					if (GuiLibrary.ToyButton(new Rect(4f, (float)(row * 12), 86f, 10f), new GUIContent(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Level: ", row + 1), " - "), solved), "/"), ((GameMain)G.GetComponent(typeof(GameMain))).questionsPerLevel), String.Empty)), levelsButtonStyle) && canTap)
+					if (GuiLibrary.ToyButton(new Rect(4f, row * 12, 86f, 10f), new GUIContent(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Level: ", row + 1), " - "), solved), "/"), ((GameMain)G.GetComponent(typeof(GameMain))).questionsPerLevel), String.Empty)), levelsButtonStyle) && canTap)
 					{
 						// Scene index is the level plus one; scene 0 is taken to be this menu.
 						Application.LoadLevel(level + 1);
