@@ -66,7 +66,7 @@ public class MainMenu : MonoBehaviour
 	/// <summary>
 	/// Debounces Escape so one press does not step back through several menus.
 	/// </summary>
-	public IEnumerator Wait2()
+	public IEnumerator WaitEscape()
 	{
 		yield return new WaitForSeconds(0.3f);
 		Input.ResetInputAxes();
@@ -204,7 +204,7 @@ public class MainMenu : MonoBehaviour
 				Input.ResetInputAxes();
 				canEscape = false;
 				menu = 1;
-				StartCoroutine_Auto(this.Wait2());
+				StartCoroutine_Auto(this.WaitEscape());
 			}
 		}
 		if (menu == 3)
@@ -235,7 +235,7 @@ public class MainMenu : MonoBehaviour
 				Input.ResetInputAxes();
 				canEscape = false;
 				menu = 1;
-				StartCoroutine_Auto(this.Wait2());
+				StartCoroutine_Auto(this.WaitEscape());
 			}
 		}
 		if (menu == 4)
@@ -247,7 +247,7 @@ public class MainMenu : MonoBehaviour
 				Input.ResetInputAxes();
 				canEscape = false;
 				menu = 3;
-				StartCoroutine_Auto(this.Wait2());
+				StartCoroutine_Auto(this.WaitEscape());
 			}
 		}
 		if (menu == 5)
@@ -259,7 +259,7 @@ public class MainMenu : MonoBehaviour
 				Input.ResetInputAxes();
 				canEscape = false;
 				menu = 3;
-				StartCoroutine_Auto(this.Wait2());
+				StartCoroutine_Auto(this.WaitEscape());
 			}
 		}
 	}

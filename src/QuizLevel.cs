@@ -49,7 +49,7 @@ public class QuizLevel : MonoBehaviour
 		Debug.Log("CAN TAP!!!");
 	}
 	
-	public IEnumerator Wait2() 
+	public IEnumerator WaitEscape() 
 	{
 		yield return new WaitForSeconds(0.3f);
 		Input.ResetInputAxes();
@@ -133,10 +133,10 @@ public class QuizLevel : MonoBehaviour
 
         if (state == 0)
         {
-            Rect rectO2 = GuiLibrary.CalculateRect(1, 15, 98, 75);
+            Rect viewRect = GuiLibrary.CalculateRect(1, 15, 98, 75);
             int childDisplaySize = quizController.quizQuestions*11-1;
-            Rect rectI2 = GuiLibrary.CalculateRect(0, 0, 90, childDisplaySize);
-            scrollPosition = GUI.BeginScrollView(rectO2, scrollPosition, rectI2);
+            Rect contentRect = GuiLibrary.CalculateRect(0, 0, 90, childDisplaySize);
+            scrollPosition = GUI.BeginScrollView(viewRect, scrollPosition, contentRect);
             for (i = 0; i < quizController.quizQuestions; i++)
             {
                 questionState = ((GameMain)G.GetComponent(typeof(GameMain))).questionState[(n - 1) * ((GameMain)G.GetComponent(typeof(GameMain))).questionsPerLevel + i];
@@ -245,7 +245,7 @@ public class QuizLevel : MonoBehaviour
 					( (GameMain)G.GetComponent(typeof(GameMain)) ).SaveToPlayerPrefs();
 					canEscape = false;
 					state = 0;
-					StartCoroutine(Wait2());
+					StartCoroutine(WaitEscape());
 				}
 			}
         }
