@@ -50,8 +50,8 @@ public static class Program
 		gameMain.levels = 20;
 		gameMain.questionsPerLevel = songs.GetLength(0);
 		gameMain.questionLockTime = 15;
-		gameMain.levelUnlockThreshold = new int[20];
-		for (int level = 0; level < 20; level++)
+		gameMain.levelUnlockThreshold = new int[gameMain.levels];
+		for (int level = 0; level < gameMain.levels; level++)
 		{
 			gameMain.levelUnlockThreshold[level] = 2 * level;
 		}
